@@ -69,7 +69,7 @@ namespace Microsoft.Samples.PictureViewer.Extensions
 
                 // Create a row definition for a new row for album name only.
                 RowDefinition rowDefinition = new RowDefinition();
-                rowDefinition.Height = new GridLength(0, GridUnitType.Auto);
+                rowDefinition.Height = GridLength.Auto;
                 this.LayoutRoot.RowDefinitions.Add( rowDefinition );
 
                 // Add the album name TextBlock to the grid. This completes the elements neeed
